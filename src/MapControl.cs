@@ -572,10 +572,7 @@ public class MapControl : MonoBehaviour
 			armText.transform.DOScale(1f, 0.5f);
 			hearText.text = headArm.ToString();
 			hearText.transform.DOScale(1f, 0.5f);
-			// This branch divides by 250 while the other armour branches, CountArm and CountHear
-			// divide by 165, so the bar length differs for the same armour total depending on the
-			// path taken.
-			armline.localScale = new Vector2((float)(headArm + WearArm) / 250f, 0.1f);
+			armline.localScale = new Vector2((float)(headArm + WearArm) / 165f, 0.1f);
 		}
 		else if (WearArm < num2)
 		{
@@ -723,8 +720,7 @@ public class MapControl : MonoBehaviour
 	{
 		playercanmove = false;
 		CancelInvoke();
-		// A new enumerator is passed here, not the running one.
-		StopCoroutine(HeJiu());
+		StopAllCoroutines();
 		DOTween.Kill(this);
 		PlayerAni.Stop();
 		player.transform.DOMove(new Vector2(-10f, 10f), 1.5f);

@@ -1,0 +1,4 @@
+public interface ChickButtonDown
+{
+	void OnThisDown();
+}
