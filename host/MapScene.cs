@@ -96,8 +96,12 @@ public static class MapScene
         return label;
     }
 
-    static Image[] Slots(string name, Transform parent, Sprite empty, int count)
-        => Enumerable.Range(0, count).Select(i => Program.Make(name + i, parent).gameObject.AddComponent<Image>()).Select(image => { image.sprite = empty; return image; }).ToArray();
+    static Image[] Slots(string name, Transform parent, Sprite empty, int count) => Enumerable.Range(0, count).Select(i =>
+    {
+        Image slot = Program.Make(name + i, parent).gameObject.AddComponent<Image>();
+        slot.sprite = empty;
+        return slot;
+    }).ToArray();
 
     // A prefab that the map spawns: its behaviour, a sprite and a trigger box.
     static GameObject Thing<T>(string name, Transform parent, Sprite sprite) where T : MonoBehaviour, new()

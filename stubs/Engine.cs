@@ -61,7 +61,7 @@ namespace UnityEngine
             return all;
         }
 
-        static IEnumerable<MonoBehaviour> Behaviours(IEnumerable<GameObject> objects) =>
+        static List<MonoBehaviour> Behaviours(IEnumerable<GameObject> objects) =>
             objects.SelectMany(o => o.GetComponents<MonoBehaviour>()).ToList();
 
         // Awake and OnEnable for the behaviours below an active object that have not had them.
@@ -83,12 +83,13 @@ namespace UnityEngine
         {
             now += step;
             frame++;
-            foreach (MonoBehaviour behaviour in Behaviours(All(true)).Where(b => b.enabled && !b.started))
+            List<MonoBehaviour> behaviours = Behaviours(All(true));
+            foreach (MonoBehaviour behaviour in behaviours.Where(b => b.enabled && !b.started))
             {
                 behaviour.started = true;
                 behaviour.Send("Start");
             }
-            foreach (MonoBehaviour behaviour in Behaviours(All(true)).Where(b => b.enabled))
+            foreach (MonoBehaviour behaviour in behaviours.Where(b => b.enabled))
             {
                 behaviour.Send("FixedUpdate");
             }
