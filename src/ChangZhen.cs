@@ -39,6 +39,8 @@ public class ChangZhen : MonoBehaviour, ChickButtonDown
     }
     public void BiJiaoShangHai()
     {
+        GetComponent<BoxCollider2D>().enabled = false;
+        isdown = true;
         mp.PlayerAttack();
         if(mp.Heart(damage))
         {

@@ -453,9 +453,9 @@ public class MapControl : MonoBehaviour
 
 	public void PickAYao(int kind, Transform tf)
 	{
-		// The full check uses all three slots regardless of bag level; the loop below only fills
-		// slots below whichBao.
-		if (whichYao[0] != 0 && whichYao[1] != 0 && whichYao[2] != 0)
+		// The bag is full when each of its whichBao slots holds something; the loop below fills
+		// only those.
+		if (whichYao[0] != 0 && (whichYao[1] != 0 || whichBao < 2) && (whichYao[2] != 0 || whichBao < 3))
 		{
 			MakeAWord("背包满了！！");
 			MakeASound(1);
@@ -721,7 +721,9 @@ public class MapControl : MonoBehaviour
 		playercanmove = false;
 		CancelInvoke();
 		StopAllCoroutines();
-		DOTween.Kill(this);
+		DOTween.Kill(House);
+		DOTween.Kill(lang01);
+		DOTween.Kill(lang02);
 		PlayerAni.Stop();
 		player.transform.DOMove(new Vector2(-10f, 10f), 1.5f);
 	}

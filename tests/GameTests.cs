@@ -104,9 +104,14 @@ public class GameTests
         Map();
         Do("press StartGame");
         mp.MakeAEnemy();
+        Newest.GetComponent<ChangZhen>().damage = 20;
         Newest.position = new Vector3(4f, 0f, 0f);
-        Do("wait 3.9");
+        Do("wait 3.8");
         Assert.True(mp.myBlood < 100);
+        // A tap on the enemy flying off after the charge finds it already beaten.
+        int blood = mp.myBlood;
+        Do("press UseButtonDown");
+        Assert.Equal((1, blood, 99), (mp.hitPeople, mp.myBlood, mp.people));
     }
 
     [Fact]
