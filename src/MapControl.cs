@@ -182,7 +182,7 @@ public class MapControl : MonoBehaviour
 
 	public void MakeAEnemy()
 	{
-		float y = Random.Range(0f - shuaJuli, shuaJuli);
+		float y = Random.Range(-shuaJuli, shuaJuli);
 		GameObject gameObject = Object.Instantiate(enemyPrefabs, new Vector3(Random.Range(12, 20), y, 0f), Quaternion.identity, enemyMon);
 		ChangZhen component = gameObject.GetComponent<ChangZhen>();
 		int num = Random.Range(0, 7);
@@ -220,8 +220,7 @@ public class MapControl : MonoBehaviour
 		// (mapThings[1]), 20 to 28 armour and bags (mapThings[2]). Index 29 is kept as the
 		// empty-slot sprite.
 		int num2 = Random.Range(0, 29);
-		GameObject gameObject;
-		gameObject = ((num2 < 7) ? Object.Instantiate(mapThings[0], new Vector3(12f, num, 0f), Quaternion.identity, enemyMon) : ((num2 >= 20) ? Object.Instantiate(mapThings[2], new Vector3(12f, num, 0f), Quaternion.identity, enemyMon) : Object.Instantiate(mapThings[1], new Vector3(12f, num, 0f), Quaternion.identity, enemyMon)));
+		GameObject gameObject = (num2 < 7) ? Object.Instantiate(mapThings[0], new Vector3(12f, num, 0f), Quaternion.identity, enemyMon) : ((num2 >= 20) ? Object.Instantiate(mapThings[2], new Vector3(12f, num, 0f), Quaternion.identity, enemyMon) : Object.Instantiate(mapThings[1], new Vector3(12f, num, 0f), Quaternion.identity, enemyMon));
 		// Lower items draw on top: y of -3 gives order 60, y of 2 gives order 10.
 		gameObject.GetComponent<SpriteRenderer>().sortingOrder = 30 - (int)(num * 10f);
 		MapThing component = gameObject.GetComponent<MapThing>();
@@ -230,7 +229,7 @@ public class MapControl : MonoBehaviour
 		// Only weapons activate their first child.
 		if (num2 <= 6)
 		{
-			gameObject.transform.GetChild(0).gameObject.SetActive(value: true);
+			gameObject.transform.GetChild(0).gameObject.SetActive(true);
 		}
 		switch (num2)
 		{
@@ -329,7 +328,7 @@ public class MapControl : MonoBehaviour
 	{
 		PlayerAni.Play();
 		playercanmove = true;
-		startUI.SetActive(value: false);
+		startUI.SetActive(false);
 		InvokeRepeating("MakeAEnemy", 4f, 4.5f);
 		InvokeRepeating("MakeATool", 2f, 2f);
 		InvokeRepeating("MakeAGrass", 3f, 16f);
@@ -346,7 +345,7 @@ public class MapControl : MonoBehaviour
 	public void EndJiaoWai()
 	{
 		playercanmove = false;
-		endpanel.SetActive(value: true);
+		endpanel.SetActive(true);
 		chickButtonDown = null;
 		CancelInvoke();
 		// Destroy is deferred to the end of the frame, so childCount stays constant and indexing
@@ -368,13 +367,13 @@ public class MapControl : MonoBehaviour
 	public IEnumerator EndGame()
 	{
 		yield return new WaitForSeconds(0.5f);
-		endTextPanel.SetActive(value: true);
+		endTextPanel.SetActive(true);
 		endTextPanel.transform.DOScale(1f, 0.5f);
 		yield return new WaitForSeconds(6f);
 		// Reset runs 6.5 seconds after the end so the result panel stays visible; every per-round
 		// field must be restored here for the next round.
 		player.transform.localPosition = Vector3.zero;
-		startUI.SetActive(value: true);
+		startUI.SetActive(true);
 		Damage = 10;
 		toolspeed = 0;
 		toolLonget = 0;
@@ -405,8 +404,8 @@ public class MapControl : MonoBehaviour
 			yaos[k].sprite = toolSps[29];
 		}
 		House.localPosition = new Vector3(-3.73f, 0.36f, 10f);
-		endpanel.SetActive(value: false);
-		endTextPanel.SetActive(value: false);
+		endpanel.SetActive(false);
+		endTextPanel.SetActive(false);
 		endTextPanel.transform.localScale = Vector3.zero;
 		lang01.localPosition = new Vector3(0f, -3.5f, 10f);
 		lang02.localPosition = new Vector3(0f, 5.2f, 10f);
@@ -543,7 +542,7 @@ public class MapControl : MonoBehaviour
 		}
 		bloodText.text = myBlood.ToString();
 		bloodText.transform.DOScale(1f, 0.5f);
-		playerBloodline.localScale = new Vector2((float)myBlood / 100f, 0.1f);
+		playerBloodline.localScale = new Vector2(myBlood / 100f, 0.1f);
 	}
 
 	public bool Heart(int damage)
@@ -572,7 +571,7 @@ public class MapControl : MonoBehaviour
 			armText.transform.DOScale(1f, 0.5f);
 			hearText.text = headArm.ToString();
 			hearText.transform.DOScale(1f, 0.5f);
-			armline.localScale = new Vector2((float)(headArm + WearArm) / 165f, 0.1f);
+			armline.localScale = new Vector2((headArm + WearArm) / 165f, 0.1f);
 		}
 		else if (WearArm < num2)
 		{
@@ -597,7 +596,7 @@ public class MapControl : MonoBehaviour
 			hearText.transform.localScale = Vector2.one * 1.2f;
 			hearText.text = headArm.ToString();
 			hearText.transform.DOScale(1f, 0.5f);
-			armline.localScale = new Vector2((float)(headArm + WearArm) / 165f, 0.1f);
+			armline.localScale = new Vector2((headArm + WearArm) / 165f, 0.1f);
 		}
 		else
 		{
@@ -622,7 +621,7 @@ public class MapControl : MonoBehaviour
 			armText.transform.localScale = Vector2.one * 1.2f;
 			armText.text = WearArm.ToString();
 			armText.transform.DOScale(1f, 0.5f);
-			armline.localScale = new Vector2((float)(headArm + WearArm) / 165f, 0.1f);
+			armline.localScale = new Vector2((headArm + WearArm) / 165f, 0.1f);
 		}
 		// Returns false once blood reaches zero, so the caller can treat the player as dead; true
 		// otherwise.
@@ -631,12 +630,12 @@ public class MapControl : MonoBehaviour
 			myBlood = 0;
 			bloodText.text = myBlood.ToString();
 			bloodText.transform.DOScale(1f, 0.5f);
-			playerBloodline.localScale = new Vector2((float)myBlood / 100f, 0.1f);
+			playerBloodline.localScale = new Vector2(myBlood / 100f, 0.1f);
 			return false;
 		}
 		bloodText.text = myBlood.ToString();
 		bloodText.transform.DOScale(1f, 0.5f);
-		playerBloodline.localScale = new Vector2((float)myBlood / 100f, 0.1f);
+		playerBloodline.localScale = new Vector2(myBlood / 100f, 0.1f);
 		return true;
 	}
 
@@ -651,24 +650,23 @@ public class MapControl : MonoBehaviour
 				myBlood = 100;
 			}
 			bloodText.text = myBlood.ToString();
-			playerBloodline.localScale = new Vector2((float)myBlood / 100f, 0.1f);
+			playerBloodline.localScale = new Vector2(myBlood / 100f, 0.1f);
 			yield return new WaitForSeconds(1f);
 			MakeASound(5);
-			int num = i + 1;
-			i = num;
+			i++;
 		}
 	}
 
 	public void CountArm()
 	{
 		armText.text = WearArm.ToString();
-		armline.localScale = new Vector2((float)(headArm + WearArm) / 165f, 0.1f);
+		armline.localScale = new Vector2((headArm + WearArm) / 165f, 0.1f);
 	}
 
 	public void CountHear()
 	{
 		hearText.text = headArm.ToString();
-		armline.localScale = new Vector2((float)(headArm + WearArm) / 165f, 0.1f);
+		armline.localScale = new Vector2((headArm + WearArm) / 165f, 0.1f);
 	}
 
 	public void JianPeople()
@@ -787,7 +785,7 @@ public class MapControl : MonoBehaviour
 			}
 			bloodText.text = myBlood.ToString();
 			bloodText.transform.DOScale(1f, 0.5f);
-			playerBloodline.localScale = new Vector2((float)myBlood / 100f, 0.1f);
+			playerBloodline.localScale = new Vector2(myBlood / 100f, 0.1f);
 		}
 	}
 

@@ -37,7 +37,7 @@ public class MapGrass : MonoBehaviour, ChickButtonDown
 	{
 		// Requires the player to be standing on a grass, which sets chickButtonDown; clearing it
 		// below stops repeated presses.
-		if (!isdown && !(mp.chickButtonDown == null))
+		if (!isdown && mp.chickButtonDown != null)
 		{
 			if ((base.transform.position - mp.player.position).sqrMagnitude < 103f)
 			{
