@@ -384,11 +384,11 @@ public class MapControl : MonoBehaviour
 		myBlood = 100;
 		whichYao = new int[3];
 		whichBao = 0;
-		bloodText.text = 100.ToString();
+		bloodText.text = myBlood.ToString();
 		playerBloodline.localScale = new Vector2(1f, 0.1f);
 		armline.localScale = new Vector2(0f, 0.1f);
-		armText.text = 0.ToString();
-		hearText.text = 0.ToString();
+		armText.text = WearArm.ToString();
+		hearText.text = headArm.ToString();
 		shuaJuli = 3f;
 		// Slot counts here (4 skills, 3 tools, 3 healing) must match the array sizes in the scene.
 		for (int i = 0; i < 4; i++)
@@ -779,7 +779,7 @@ public class MapControl : MonoBehaviour
 			}
 			else if (myBlood == 0)
 			{
-				bloodText.text = 0.ToString();
+				bloodText.text = myBlood.ToString();
 				bloodText.transform.DOScale(1f, 0.5f);
 				EndJiaoWai();
 			}
