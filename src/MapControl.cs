@@ -118,29 +118,29 @@ public class MapControl : MonoBehaviour
 		{
 			return;
 		}
-		float axisValue = joystick.axisX.axisValue;
-		float num = joystick.axisY.axisValue;
+		float moveX = joystick.axisX.axisValue;
+		float moveY = joystick.axisY.axisValue;
 		// Dead zone ignores small joystick jitter; the checks below stop movement only outward
 		// past the play bounds.
-		if (Mathf.Abs(axisValue) > 0.05f || Mathf.Abs(num) > 0.05f)
+		if (Mathf.Abs(moveX) > 0.05f || Mathf.Abs(moveY) > 0.05f)
 		{
-			if (player.position.y > 2.75f && num > 0f)
+			if (player.position.y > 2.75f && moveY > 0f)
 			{
-				num = 0f;
+				moveY = 0f;
 			}
-			else if (player.position.y < -3f && num < 0f)
+			else if (player.position.y < -3f && moveY < 0f)
 			{
-				num = 0f;
+				moveY = 0f;
 			}
-			if (player.position.x < -5.8f && axisValue < 0f)
+			if (player.position.x < -5.8f && moveX < 0f)
 			{
-				axisValue = 0f;
+				moveX = 0f;
 			}
-			else if (player.position.x > 5.8f && axisValue > 0f)
+			else if (player.position.x > 5.8f && moveX > 0f)
 			{
-				axisValue = 0f;
+				moveX = 0f;
 			}
-			player.Translate(new Vector2(axisValue, num) * Time.deltaTime * 2.1f);
+			player.Translate(new Vector2(moveX, moveY) * Time.deltaTime * 2.1f);
 		}
 	}
 
@@ -183,55 +183,54 @@ public class MapControl : MonoBehaviour
 	public void MakeAEnemy()
 	{
 		float y = Random.Range(-shuaJuli, shuaJuli);
-		GameObject gameObject = Object.Instantiate(enemyPrefabs, new Vector3(Random.Range(12, 20), y, 0f), Quaternion.identity, enemyMon);
-		ChangZhen component = gameObject.GetComponent<ChangZhen>();
-		int num = Random.Range(0, 7);
+		ChangZhen enemy = Object.Instantiate(enemyPrefabs, new Vector3(Random.Range(12, 20), y, 0f), Quaternion.identity, enemyMon).GetComponent<ChangZhen>();
+		int weapon = Random.Range(0, 7);
 		// Enemy damage grows with the chosen weapon index: index 6 adds 48 on top of 15 to 44 plus
 		// the difficulty bonus.
-		component.damage = Random.Range(15, 45) + num * 8 + nandujiacheng;
-		component.sr.sprite = toolSps[num];
-		component.head.sprite = peopleBattleHead[Random.Range(0, 11)];
+		enemy.damage = Random.Range(15, 45) + weapon * 8 + nandujiacheng;
+		enemy.sr.sprite = toolSps[weapon];
+		enemy.head.sprite = peopleBattleHead[Random.Range(0, 11)];
 	}
 
 	public void MakeAGrass()
 	{
 		// Integer Random.Range excludes the upper bound, so spawn rows are -3 to 2.
-		float num = Random.Range(-3, 3);
-		SpriteRenderer component = Object.Instantiate(grass, new Vector3(12f, num, 0f), Quaternion.identity, enemyMon).GetComponent<SpriteRenderer>();
-		component.sortingOrder = 30 - (int)(num * 10f);
+		float y = Random.Range(-3, 3);
+		SpriteRenderer grassRenderer = Object.Instantiate(grass, new Vector3(12f, y, 0f), Quaternion.identity, enemyMon).GetComponent<SpriteRenderer>();
+		grassRenderer.sortingOrder = 30 - (int)(y * 10f);
 	}
 
 	public Transform MakeATuLong()
 	{
-		float d = Random.Range(-3, 3);
-		return Object.Instantiate(mapThings[3], new Vector3(12f, d, 0f), Quaternion.identity, enemyMon).transform;
+		float y = Random.Range(-3, 3);
+		return Object.Instantiate(mapThings[3], new Vector3(12f, y, 0f), Quaternion.identity, enemyMon).transform;
 	}
 
 	public Transform MakeAMeiJi()
 	{
-		float d = Random.Range(-3, 3);
-		return Object.Instantiate(mapThings[4], new Vector3(12f, d, 0f), Quaternion.identity, enemyMon).transform;
+		float y = Random.Range(-3, 3);
+		return Object.Instantiate(mapThings[4], new Vector3(12f, y, 0f), Quaternion.identity, enemyMon).transform;
 	}
 
 	public Transform MakeATool()
 	{
-		float num = Random.Range(-3, 3);
+		float y = Random.Range(-3, 3);
 		// Index ranges select the prefab: 0 to 6 weapons (mapThings[0]), 7 to 19 items
 		// (mapThings[1]), 20 to 28 armour and bags (mapThings[2]). Index 29 is kept as the
 		// empty-slot sprite.
-		int num2 = Random.Range(0, 29);
-		GameObject gameObject = (num2 < 7) ? Object.Instantiate(mapThings[0], new Vector3(12f, num, 0f), Quaternion.identity, enemyMon) : ((num2 >= 20) ? Object.Instantiate(mapThings[2], new Vector3(12f, num, 0f), Quaternion.identity, enemyMon) : Object.Instantiate(mapThings[1], new Vector3(12f, num, 0f), Quaternion.identity, enemyMon));
+		int whichOne = Random.Range(0, 29);
+		GameObject thing = whichOne < 7 ? Object.Instantiate(mapThings[0], new Vector3(12f, y, 0f), Quaternion.identity, enemyMon) : (whichOne >= 20 ? Object.Instantiate(mapThings[2], new Vector3(12f, y, 0f), Quaternion.identity, enemyMon) : Object.Instantiate(mapThings[1], new Vector3(12f, y, 0f), Quaternion.identity, enemyMon));
 		// Lower items draw on top: y of -3 gives order 60, y of 2 gives order 10.
-		gameObject.GetComponent<SpriteRenderer>().sortingOrder = 30 - (int)(num * 10f);
-		MapThing component = gameObject.GetComponent<MapThing>();
-		component.whichOne = num2;
-		component.GetComponent<SpriteRenderer>().sprite = toolSps[num2];
+		thing.GetComponent<SpriteRenderer>().sortingOrder = 30 - (int)(y * 10f);
+		MapThing component = thing.GetComponent<MapThing>();
+		component.whichOne = whichOne;
+		component.GetComponent<SpriteRenderer>().sprite = toolSps[whichOne];
 		// Only weapons activate their first child.
-		if (num2 <= 6)
+		if (whichOne <= 6)
 		{
-			gameObject.transform.GetChild(0).gameObject.SetActive(true);
+			thing.transform.GetChild(0).gameObject.SetActive(true);
 		}
-		switch (num2)
+		switch (whichOne)
 		{
 		case 0:
 			component._name = "树杈";
@@ -321,7 +320,7 @@ public class MapControl : MonoBehaviour
 			component._name = "3级包";
 			break;
 		}
-		return gameObject.transform;
+		return thing.transform;
 	}
 
 	public void StartGame()
@@ -548,23 +547,23 @@ public class MapControl : MonoBehaviour
 	public bool Heart(int damage)
 	{
 		// Damage reduction is the sum of Damage and the three tool bonuses subtracted from 150, as
-		// an integer percent. Example: damage 40 with Damage 10 and no tools gives 40*140/100 =
-		// 56; num2 is a third of that, 18.
-		float num = damage * (150 - Damage - toolLonget - toolspeed - tooldamage) / 100;
-		int num2 = (int)num / 3;
+		// an integer percent. Example: damage 40 with Damage 10 and no tools gives a hurt of
+		// 40*140/100 = 56, and a third of that, 18.
+		float hurt = damage * (150 - Damage - toolLonget - toolspeed - tooldamage) / 100;
+		int third = (int)hurt / 3;
 		bloodText.transform.localScale = Vector2.one * 1.2f;
-		// With no armour the full scaled hit goes to blood; with any armour blood takes only num2
-		// per branch, plus twice num2 minus the worn-out piece's remaining value when one piece
+		// With no armour the full scaled hit goes to blood; with any armour blood takes only third
+		// per branch, plus twice third minus the worn-out piece's remaining value when one piece
 		// cannot absorb it.
 		if (WearArm == 0 && headArm == 0)
 		{
-			myBlood -= (int)num;
+			myBlood -= (int)hurt;
 		}
-		else if (WearArm > num2 && headArm > num2)
+		else if (WearArm > third && headArm > third)
 		{
-			WearArm -= num2;
-			headArm -= num2;
-			myBlood -= num2;
+			WearArm -= third;
+			headArm -= third;
+			myBlood -= third;
 			armText.transform.localScale = Vector2.one * 1.2f;
 			hearText.transform.localScale = Vector2.one * 1.2f;
 			armText.text = WearArm.ToString();
@@ -573,22 +572,22 @@ public class MapControl : MonoBehaviour
 			hearText.transform.DOScale(1f, 0.5f);
 			armline.localScale = new Vector2((headArm + WearArm) / 165f, 0.1f);
 		}
-		else if (WearArm < num2)
+		else if (WearArm < third)
 		{
 			if (WearArm == 0)
 			{
-				myBlood += -num2 - num2;
+				myBlood += -third - third;
 			}
 			else
 			{
-				myBlood += -num2 - num2 + WearArm;
+				myBlood += -third - third + WearArm;
 				WearArm = 0;
 				armText.transform.localScale = Vector2.one * 1.2f;
 				skills[2].sprite = toolSps[29];
 				armText.text = WearArm.ToString();
 				armText.transform.DOScale(1f, 0.5f);
 			}
-			headArm -= num2;
+			headArm -= third;
 			if (headArm < 0)
 			{
 				headArm = 0;
@@ -602,18 +601,18 @@ public class MapControl : MonoBehaviour
 		{
 			if (headArm == 0)
 			{
-				myBlood += -num2 - num2;
+				myBlood += -third - third;
 			}
 			else
 			{
-				myBlood += -num2 - num2 + headArm;
+				myBlood += -third - third + headArm;
 				headArm = 0;
 				hearText.transform.localScale = Vector2.one * 1.2f;
 				skills[1].sprite = toolSps[29];
 				hearText.text = headArm.ToString();
 				hearText.transform.DOScale(1f, 0.5f);
 			}
-			WearArm -= num2;
+			WearArm -= third;
 			if (WearArm < 0)
 			{
 				WearArm = 0;
@@ -728,13 +727,13 @@ public class MapControl : MonoBehaviour
 
 	public void MakeAWord(string word)
 	{
-		GameObject gameObject = Object.Instantiate(actWord, mapPanel);
-		Text componentInChildren = gameObject.GetComponentInChildren<Text>();
-		componentInChildren.text = word;
-		componentInChildren.DOColor(new Color(0f, 0f, 1f, 0f), 2f).SetEase(Ease.Linear);
-		gameObject.transform.DOMoveY(800f, 2f).OnComplete(delegate
+		GameObject wordObject = Object.Instantiate(actWord, mapPanel);
+		Text wordText = wordObject.GetComponentInChildren<Text>();
+		wordText.text = word;
+		wordText.DOColor(new Color(0f, 0f, 1f, 0f), 2f).SetEase(Ease.Linear);
+		wordObject.transform.DOMoveY(800f, 2f).OnComplete(delegate
 		{
-			Object.Destroy(gameObject);
+			Object.Destroy(wordObject);
 		});
 	}
 
