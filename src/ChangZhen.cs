@@ -42,7 +42,7 @@ public class ChangZhen : MonoBehaviour, ChickButtonDown
         GetComponent<BoxCollider2D>().enabled = false;
         isdown = true;
         mp.PlayerAttack();
-        if(mp.Heart(damage))
+        if(mp.Hurt(damage))
         {
             mp.MakeAWord("击飞敌人，但是你也受到了伤害");
             mp.hitPeople++;

@@ -544,7 +544,7 @@ public class MapControl : MonoBehaviour
 		playerBloodline.localScale = new Vector2(myBlood / 100f, 0.1f);
 	}
 
-	public bool Heart(int damage)
+	public bool Hurt(int damage)
 	{
 		// Damage reduction is the sum of Damage and the three tool bonuses subtracted from 150, as
 		// an integer percent. Example: damage 40 with Damage 10 and no tools gives a hurt of

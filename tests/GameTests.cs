@@ -229,10 +229,10 @@ public class GameTests
             mp.headArm = head;
             mp.WearArm = wear;
             mp.myBlood = 100;
-            Assert.True(mp.Heart(40));
+            Assert.True(mp.Hurt(40));
             return mp.myBlood;
         }
-        // As the comment in Heart has it: 40 * (150 - 10) / 100 = 56, a third of it 18.
+        // As the comment in Hurt has it: 40 * (150 - 10) / 100 = 56, a third of it 18.
         Assert.Equal(44, Hit(0, 0));
         Assert.Equal(82, Hit(50, 60));
         Assert.Equal(74f / 165f, mp.armline.localScale.x, 4);
@@ -240,7 +240,7 @@ public class GameTests
         Assert.Equal((32, 0), (mp.headArm, mp.WearArm));
         Assert.Equal(74, Hit(10, 50));
         Assert.Equal((0, 32), (mp.headArm, mp.WearArm));
-        Assert.False(mp.Heart(400));
+        Assert.False(mp.Hurt(400));
         Assert.Equal(0, mp.myBlood);
     }
 
