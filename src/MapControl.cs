@@ -219,7 +219,7 @@ public class MapControl : MonoBehaviour
 		// (mapThings[1]), 20 to 28 armour and bags (mapThings[2]). Index 29 is kept as the
 		// empty-slot sprite.
 		int whichOne = Random.Range(0, 29);
-		GameObject thing = whichOne < 7 ? Object.Instantiate(mapThings[0], new Vector3(12f, y, 0f), Quaternion.identity, enemyMon) : (whichOne >= 20 ? Object.Instantiate(mapThings[2], new Vector3(12f, y, 0f), Quaternion.identity, enemyMon) : Object.Instantiate(mapThings[1], new Vector3(12f, y, 0f), Quaternion.identity, enemyMon));
+		GameObject thing = Object.Instantiate(mapThings[whichOne < 7 ? 0 : (whichOne >= 20 ? 2 : 1)], new Vector3(12f, y, 0f), Quaternion.identity, enemyMon);
 		// Lower items draw on top: y of -3 gives order 60, y of 2 gives order 10.
 		thing.GetComponent<SpriteRenderer>().sortingOrder = 30 - (int)(y * 10f);
 		MapThing component = thing.GetComponent<MapThing>();
